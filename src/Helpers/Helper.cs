@@ -17,10 +17,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Text;
 
-using Google.GData.Extensions;
-using Google.GData.Extensions.MediaRss;
 using Google.GData.YouTube;
-using Google.YouTube;
 using Google.GData.Client;
 
 using DirectShowLib;

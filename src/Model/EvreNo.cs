@@ -368,7 +368,7 @@ namespace EvreNo.Model
             get
             {
                 string[] cameraDB = Properties.Settings.Default.ValidCameras.Split('\n');
-                System.Console.WriteLine("Valid cameras: " + EvreNo.Properties.Settings.Default.ValidCameras);
+                System.Console.WriteLine("Valid cameras: " + Properties.Settings.Default.ValidCameras);
                 if (_VideoInputDevices == null) _VideoInputDevices = new List<VidDevice>();
                 _VideoInputDevices.Clear();
                 List<DsDevice> ldevs = new List<DsDevice>(GetDevices(FilterCategory.VideoInputDevice));

@@ -3,8 +3,7 @@
 namespace EvreNo.View {
     using Gat.Controls;
     using EvreNo.Controls;
-    using EvreNo.Helper;
-    using EvreNo.Model;
+    using EvreNo.Helpers;
     using EvreNo.Properties;
     using EvreNo.ViewModel;
     using MahApps.Metro.Controls;
@@ -179,7 +178,7 @@ namespace EvreNo.View {
             result.Render(this.LivePlayer);
             var extension = "";
             BitmapEncoder encoder;
-            switch (new EvreNo().StillType) {
+            switch (new Model.EvreNo().StillType) {
                 case "JPG":
                     encoder = new JpegBitmapEncoder();
                     extension = "jpg";
@@ -201,7 +200,7 @@ namespace EvreNo.View {
             }
             encoder.Frames.Add(BitmapFrame.Create(result));
             string date = System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString().PadLeft(2, '0') + System.DateTime.Now.Day.ToString().PadLeft(2, '0') + System.DateTime.Now.Hour.ToString().PadLeft(2, '0') + System.DateTime.Now.Minute.ToString().PadLeft(2, '0') + System.DateTime.Now.Second.ToString().PadLeft(2, '0');
-            var file = new EvreNo().Dir + "\\" + date + "Visualizer." + extension;
+            var file = new Model.EvreNo().Dir + "\\" + date + "Visualizer." + extension;
             FileStream stream1 = new FileStream(file, FileMode.Create);
             encoder.Save(stream1);
             stream1.Close();

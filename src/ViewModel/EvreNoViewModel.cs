@@ -12,7 +12,6 @@ using DirectShowLib;
 using EvreNo.Helpers;
 using EvreNo.Model;
 using EvreNo.Properties;
-using EvreNo.Services;
 using System.Timers;
 using System.Management;
 using WPFMediaKit.DirectShow.Controls;
@@ -20,7 +19,6 @@ using WPFMediaKit.DirectShow.MediaPlayers;
 using Point = System.Windows.Point;
 using Size = System.Windows.Size;
 using Google.GData.Client;
-using Google.GData.Extensions;
 using Google.GData.YouTube;
 using YouTubeRequest = Google.GData.YouTube.YouTubeRequest;
 using System.Windows.Media.Imaging;
@@ -35,11 +33,11 @@ namespace EvreNo.ViewModel
 {
     class EvreNoViewModel : MVVM.ViewModelBase
     {
-        private EvreNo _evreNo;
+        private Model.EvreNo _evreNo;
         static MVVM.RelayCommand _appCommand;
 
         private VideoCaptureElement _videoElement;
-        private EvreNo.VidDevice[] _videoDevices;
+        private Model.EvreNo.VidDevice[] _videoDevices;
         private DsDevice[] _audioDevices;
 
         private bool _showChrome = true;
@@ -114,7 +112,7 @@ namespace EvreNo.ViewModel
         /// </summary>
         public EvreNoViewModel()
         {
-            if (_evreNo == null) _evreNo = new EvreNo();
+            if (_evreNo == null) _evreNo = new Model.EvreNo();
 
             _audioDevices = _evreNo.AudioInputDevices;
             _videoDevices = _evreNo.VideoInputDevices;
@@ -1194,7 +1192,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.Text;
             }
             set
@@ -1208,7 +1206,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.UseFTP;
             }
             set
@@ -1222,7 +1220,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.FTPServer;
             }
             set
@@ -1236,7 +1234,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.FTPUserName;
             }
             set
@@ -1250,7 +1248,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.FTPPassword;
             }
             set
@@ -1265,7 +1263,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.CheckCameras;
             }
             set
@@ -1279,7 +1277,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.CheckVersion;
             }
             set
@@ -1293,7 +1291,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.EnableShutterSound;
             }
             set
@@ -1307,7 +1305,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.StillType;
             }
             set
@@ -1322,7 +1320,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.ScanStillType;
             }
             set
@@ -1337,7 +1335,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.ScanResolution;
             }
             set
@@ -1377,7 +1375,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.Dir;
             }
             set
@@ -1391,7 +1389,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.ScanDir;
             }
             set
@@ -1405,7 +1403,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.VideoDir;
             }
             set
@@ -1420,11 +1418,11 @@ namespace EvreNo.ViewModel
         }
 
 
-        public List<EvreNo.VidDevice> VideoDevices
+        public List<Model.EvreNo.VidDevice> VideoDevices
         {
             get
             {
-                return new List<EvreNo.VidDevice>(_videoDevices);
+                return new List<Model.EvreNo.VidDevice>(_videoDevices);
             }
         }
 
@@ -1470,7 +1468,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return new List<String>(_evreNo.StillTypes);
             }
         }
@@ -1494,7 +1492,7 @@ namespace EvreNo.ViewModel
         {
             get
             {
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.Apps;
             }
         }
@@ -2217,7 +2215,7 @@ namespace EvreNo.ViewModel
                 _watchUSB.Stop();                
 
                 int count = _videoDevices.GetLength(0);
-                EvreNo.VidDevice[] newArry = _evreNo.VideoInputDevices;
+                Model.EvreNo.VidDevice[] newArry = _evreNo.VideoInputDevices;
                 // Only a change in the number of devices is detected. Swapping one camera for
                 // another leaves the list as it is.
                 if (count != newArry.GetLength(0))

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Input;
 using EvreNo.Model;
-using MVVM;
+using EvreNo.MVVM;
 
 namespace EvreNo.ViewModel
 {
@@ -12,7 +12,7 @@ namespace EvreNo.ViewModel
     internal class LicensePopupViewModel : ViewModelBase
     {
         #region Fields - Private
-        private EvreNo _evreNo;
+        private Model.EvreNo _evreNo;
         private static RelayCommand _licenseCommand;
         private static RelayCommand _closeCommand;
         private static RelayCommand _cancelCommand;
@@ -27,7 +27,7 @@ namespace EvreNo.ViewModel
         #region Constructor		
         public LicensePopupViewModel()
         {
-            _evreNo = new EvreNo();
+            _evreNo = new Model.EvreNo();
             LicenseKey = _evreNo.LicenseKey;
             LicenseEmailAddress = _evreNo.LicenseEmailAddress;
             OfflineCode = _evreNo.OfflineCode;

@@ -225,6 +225,7 @@ namespace EvreNo.ViewModel
         private void KeyPress()
         {
             EvreNoViewModel wc = (EvreNoViewModel)_ViewModels[0];
+            wc.KeyPress();
         }
         #endregion
 

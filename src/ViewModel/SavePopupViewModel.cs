@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using EvreNo.Helpers;
 using EvreNo.Model;
-using MVVM;
+using EvreNo.MVVM;
 
 namespace EvreNo.ViewModel
 {
@@ -14,7 +14,7 @@ namespace EvreNo.ViewModel
     internal class SavePopupViewModel : ViewModelBase
     {
         #region Fields - Private
-        private EvreNo _evreNo;
+        private Model.EvreNo _evreNo;
         private static RelayCommand _emailCommand;
         private static RelayCommand _youTubeCommand;
         private static RelayCommand _uploadCommand;
@@ -40,7 +40,7 @@ namespace EvreNo.ViewModel
         #region Constructor		
         public SavePopupViewModel()
         {
-            _evreNo = new EvreNo();
+            _evreNo = new Model.EvreNo();
         }
         #endregion
         #region Interface - Public
@@ -164,7 +164,7 @@ namespace EvreNo.ViewModel
             get
             {
                 // Recreates the model if it is missing, so this getter never dereferences null.
-                if (_evreNo == null) _evreNo = new EvreNo();
+                if (_evreNo == null) _evreNo = new Model.EvreNo();
                 return _evreNo.VideoDir;
             }
             set
