@@ -42,6 +42,7 @@ namespace EvreNo
             mainWindow.DataContext = new MainWindowViewModel();
             mainWindow.ContentRendered += (s, e) => splash.Close();
             WindowHelper.RegisteredWindow = mainWindow;
+            app.MainWindow = mainWindow;
             app.Run(mainWindow);
         }
     }

@@ -43,7 +43,7 @@ namespace EvreNo.Helpers
         public static List<IApp> Items()
         {
             List<IApp> apps = new List<IApp>();
-          
+            apps.Add(new Skype());
             return apps;
         }
     }

@@ -19,6 +19,13 @@ namespace EvreNo.View {
             this.InitializeComponent();
         }
         
+        // the view model keeps the popup at the main window's bottom right as its size changes
+        private void Window_SizeChanged(object sender, System.Windows.SizeChangedEventArgs e) {
+            EvreNo.ViewModel.SavePopupViewModel viewModel = (EvreNo.ViewModel.SavePopupViewModel)this.DataContext;
+            viewModel.Width = e.NewSize.Width;
+            viewModel.Height = e.NewSize.Height;
+        }
+        
         /// <summary>
         /// InitializeComponent
         /// </summary>
@@ -40,6 +47,9 @@ namespace EvreNo.View {
             switch (connectionId)
             {
             case 1:
+            ((EvreNo.View.SavePopup)(target)).SizeChanged += new System.Windows.SizeChangedEventHandler(this.Window_SizeChanged);
+            return;
+            case 2:
             this.Password = ((System.Windows.Controls.PasswordBox)(target));
             return;
             }
