@@ -224,7 +224,7 @@ namespace EvreNo.View {
         
         private void PropertiesFont_Click(object sender, System.Windows.RoutedEventArgs e) {
             var fontChooser = new FontDialogSample.FontChooser();
-            fontChooser.Owner = ((System.Windows.Window)(this.Parent));
+            fontChooser.Owner = System.Windows.Window.GetWindow(this);
             System.Windows.Controls.TextBox tempTextBox = new System.Windows.Controls.TextBox();
             tempTextBox.FontSize = this.drawingCanvas.TextFontSize;
             tempTextBox.FontFamily = new System.Windows.Media.FontFamily(this.drawingCanvas.TextFontFamilyName);

@@ -170,6 +170,9 @@ namespace EvreNo.ViewModel
            
             // The playback volume is restored from settings.
             MediaElement.Volume = EvreNo.Properties.Settings.Default.Volume;
+            // So are the watch mode's interval and duration.
+            _intervalInSeconds = EvreNo.Helpers.Convert.FromStringInterval(Interval);
+            _durationInSeconds = EvreNo.Helpers.Convert.FromStringInterval(Duration);
             
         }
         void _videoElement_MediaFailed(object sender, MediaFailedEventArgs e)
@@ -1038,8 +1041,8 @@ namespace EvreNo.ViewModel
                 EvreNo.Properties.Settings.Default.Save();
                 EvreNo.Properties.Settings.Default.Reload();
 
-                // The seconds values used by watch mode change only through these setters; the
-                // getters read only the saved string.
+                // The seconds values used by watch mode are read at start and change through these
+                // setters; the getters read only the saved string.
                 _intervalInSeconds = EvreNo.Helpers.Convert.FromStringInterval(_interval);
 
                 // Duration is kept at least as long as one interval, so a run takes at least one
