@@ -13,13 +13,6 @@ namespace DirectShowLib
             Mon = mon;
             Name = "";
             DevicePath = "";
-            if (mon != null)
-            {
-                string displayName;
-                mon.GetDisplayName(null, null, out displayName);
-                DevicePath = displayName;
-                Name = displayName;
-            }
         }
 
         public IMoniker Mon { get; private set; }
