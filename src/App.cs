@@ -26,19 +26,23 @@ namespace EvreNo
             if (EvreNo.Properties.Settings.Default.CheckVersion) Helper.CheckUpdate();
             if (EvreNo.Properties.Settings.Default.CheckCameras) Helper.GetCam();
 
+            // made first, so that it is the application's main window that Escape hands on
+            MainWindow mainWindow = new MainWindow();
             View.SplashScreen splash = new View.SplashScreen();
             splash.Show();
-            // let the splash draw before the main window is made
+            // let the splash draw before the main window's view model is made
             Dispatcher.CurrentDispatcher.Invoke(DispatcherPriority.Background, new Action(() => { }));
 
             if (new Model.EvreNo().LicenseKey == "")
             {
+                LicensePopupViewModel licensePopupViewModel = new LicensePopupViewModel();
                 LicensePopup licensePopup = new LicensePopup();
-                licensePopup.DataContext = new LicensePopupViewModel();
+                licensePopup.DataContext = licensePopupViewModel;
                 licensePopup.ShowDialog();
+                // a cancelled or closed licence entry ends the start
+                if (!licensePopupViewModel.IsSave) return;
             }
 
-            MainWindow mainWindow = new MainWindow();
             mainWindow.DataContext = new MainWindowViewModel();
             mainWindow.ContentRendered += (s, e) => splash.Close();
             WindowHelper.RegisteredWindow = mainWindow;
