@@ -34,13 +34,17 @@ namespace EvreNo.View {
             Properties.Settings.Default.DownloadVideoLocation = this.txtFileLocation.Text;
             Properties.Settings.Default.Save();
             Properties.Settings.Default.Reload();
+            this.DialogResult = true;
+        }
+        
+        private void Cancel_Click(object sender, System.Windows.RoutedEventArgs e) {
             this.Close();
         }
         
-        // an empty name makes the caller write nothing
-        private void Cancel_Click(object sender, System.Windows.RoutedEventArgs e) {
-            this.txtFileName.Text = "";
-            this.Close();
+        // closed any way but Save, an empty name makes the caller write nothing
+        protected override void OnClosed(EventArgs e) {
+            if (this.DialogResult != true) this.txtFileName.Text = "";
+            base.OnClosed(e);
         }
         
         /// <summary>
