@@ -1,5 +1,6 @@
 // Stand-in for the Google GData YouTube API. The old upload service and its sign-in can't be had:
-// an upload only checks that the user, password and file are given and returns the created video.
+// an upload checks that the user, password and file are given and copies the clip into the local
+// folder YouTube under the temp folder, which stands for the channel; the watch page is that copy.
 using System;
 using System.IO;
 using Google.GData.Client;
@@ -82,7 +83,11 @@ namespace Google.GData.YouTube
                 throw new GDataRequestException("No media to upload");
             Video created = new Video { Title = video.Title, Description = video.Description, Keywords = video.Keywords, Private = video.Private, MediaSource = video.MediaSource };
             created.VideoId = Guid.NewGuid().ToString("N").Substring(0, 11);
-            created.WatchPage = new Uri("https://www.youtube.com/watch?v=" + created.VideoId);
+            string channel = Path.Combine(Path.GetTempPath(), "YouTube");
+            Directory.CreateDirectory(channel);
+            string copy = Path.Combine(channel, created.VideoId + Path.GetExtension(video.MediaSource.FileName));
+            File.Copy(video.MediaSource.FileName, copy);
+            created.WatchPage = new Uri(copy);
             return created;
         }
     }

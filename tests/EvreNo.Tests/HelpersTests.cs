@@ -76,11 +76,13 @@ namespace EvreNo.Tests
         public void YouTubeUploadTellsWhereTheVideoIs()
         {
             string clip = Path.Combine(NewFolder(), "clip.wmv");
-            File.WriteAllBytes(clip, new byte[] { 1 });
+            File.WriteAllBytes(clip, new byte[] { 1, 2 });
 
             string result = new YouTube("key").CheckandUpload("Title", "Description", "camera", "user", "secret", true, clip);
 
-            Assert.StartsWith("Your video has been uploaded: http", result);
+            const string uploaded = "Your video has been uploaded: ";
+            Assert.StartsWith(uploaded, result);
+            Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(new Uri(result.Substring(uploaded.Length)).LocalPath));
         }
 
         [Fact]
