@@ -173,6 +173,8 @@ namespace EvreNo.ViewModel
             // So are the watch mode's interval and duration.
             _intervalInSeconds = EvreNo.Helpers.Convert.FromStringInterval(Interval);
             _durationInSeconds = EvreNo.Helpers.Convert.FromStringInterval(Duration);
+            // A saved duration shorter than the interval runs for one interval, as the setters keep it.
+            if (_durationInSeconds < _intervalInSeconds) _durationInSeconds = _intervalInSeconds;
             
         }
         void _videoElement_MediaFailed(object sender, MediaFailedEventArgs e)
