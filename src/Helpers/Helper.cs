@@ -39,7 +39,7 @@ namespace EvreNo.Helpers
             }
             catch (Win32Exception)
             {
-                throw;
+                return false;
             }
         }
 
@@ -59,7 +59,9 @@ namespace EvreNo.Helpers
                 //download new version info
                 string url = "http://update.vendor.example/GetStudioVersion.php?Type=Win";
 
-                String s = (String)wc.DownloadString(url);
+                String s;
+                using (wc)
+                    s = (String)wc.DownloadString(url);
                 if (s != null)
                 {
                     if (s.Contains("update.vendor.example"))
@@ -68,13 +70,13 @@ namespace EvreNo.Helpers
                         //compare if update is newer version
                         string versionString = s.Split(',')[0].Replace("\"", "");
                         //turn string into Version
-                        string newVersion = "1." + versionString;
+                        int iVersion = System.Convert.ToInt32(versionString);
+                        Version newVersion = new Version(iVersion/100 + 1, iVersion %100);
 
                         System.Console.WriteLine(currentVersion + " - " + newVersion);
-                        int rtn = newVersion.CompareTo(currentVersion);
+                        int rtn = newVersion.CompareTo(assembly.GetName().Version);
                         if (rtn == 1)
                         {
-                            int iVersion = System.Convert.ToInt32(versionString);
                             //prompt user it means upgrading!
                             if (MessageBox.Show("You are currently running version " + assemblyName.Version + " a new version exists (version " + new Version(iVersion/100 + 1, iVersion %100)?.ToString() + ".) Do you wish to update?", "PRIVIZO Intuition", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                             {
@@ -116,7 +118,9 @@ namespace EvreNo.Helpers
 
                 string url = "http://update.vendor.example/GetCameraDB.php";
 
-                String s = (String)wc.DownloadString(url);
+                String s;
+                using (wc)
+                    s = (String)wc.DownloadString(url);
                 if (s != null)
                 {
 
@@ -134,7 +138,6 @@ namespace EvreNo.Helpers
                 {
                     Log.Write("Error checking cameras returned null");
                 }
-                wc.Dispose();
 
             }
             catch (System.Net.WebException wex)
