@@ -375,7 +375,7 @@ namespace EvreNo.Model
                 for(int counter = 0; counter < ldevs.Count; counter++)
                 {
                     
-                    Log.Write("Checking device " + ldevs[counter].DevicePath.Replace("\\", ""));
+                    Log.Write("Checking device " + ldevs[counter].DevicePath?.Replace("\\", ""));
                     VidDevice vd = new VidDevice(ldevs[counter].Mon);
                     _VideoInputDevices.Add(vd);
                 }
