@@ -180,7 +180,7 @@ namespace EvreNo.ViewModel
         void _videoElement_MediaFailed(object sender, MediaFailedEventArgs e)
         {
             String Name = "";
-            _videoElement.Dispatcher.BeginInvoke(new Action(() =>
+            _videoElement.Dispatcher.Invoke(new Action(() =>
             {
                 if (_videoElement == null) Name = "";
                 else if (_videoElement.VideoCaptureDevice == null) Name = "";
@@ -195,8 +195,8 @@ namespace EvreNo.ViewModel
        
         #region Dispose
         /// <summary>
-        /// The player, the USB watcher and the meter are stopped, then temp.avi is removed, so an
-        /// unsaved recording does not survive closing.
+        /// The player, the USB watcher, the meter and the second timer are stopped, then temp.avi is
+        /// removed, so an unsaved recording does not survive closing.
         /// </summary>
         protected override void OnDispose()
         {
@@ -209,6 +209,9 @@ namespace EvreNo.ViewModel
             }
 
             VUMeter.VUMeterControl.StopVU();
+
+            _secondTimer.Stop();
+            _secondTimer.Dispose();
 
             // cleanup temp cap file
             if (File.Exists(VideoDir + "\\temp.avi"))
@@ -1581,7 +1584,7 @@ namespace EvreNo.ViewModel
                 // This keeps another Elapsed from being scheduled while this one reads the file
                 // size and builds text on a pool thread.
                 _secondTimer.Enabled = false;
-                _videoElement.Dispatcher.BeginInvoke(new Action(() =>
+                _videoElement.Dispatcher.Invoke(new Action(() =>
                 {
                     _isPlaying = _videoElement.IsPlaying;
                 }));
@@ -1622,7 +1625,7 @@ namespace EvreNo.ViewModel
                     else
                     {
                         RecordingLength = duration.Minutes.ToString() + ":" +
-                            duration.Seconds.ToString() + "." + duration.Milliseconds.ToString().PadRight(3, '0') + " Recorded";
+                            duration.Seconds.ToString() + "." + duration.Milliseconds.ToString().PadLeft(3, '0') + " Recorded";
                     }
 
                     try
@@ -1939,8 +1942,9 @@ namespace EvreNo.ViewModel
             // The name stamp is year, month, day, hour, minute and second, each zero-padded. Two
             // stills in the same second therefore get the same name, and FileMode.Create below
             // overwrites the first.
-            string now = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString().PadLeft(2, '0') +
-                DateTime.Now.Day.ToString().PadLeft(2, '0') + DateTime.Now.Hour.ToString().PadLeft(2, '0') + DateTime.Now.Minute.ToString().PadLeft(2, '0') + DateTime.Now.Second.ToString().PadLeft(2, '0');
+            DateTime time = DateTime.Now;
+            string now = time.Year.ToString() + time.Month.ToString().PadLeft(2, '0') +
+                time.Day.ToString().PadLeft(2, '0') + time.Hour.ToString().PadLeft(2, '0') + time.Minute.ToString().PadLeft(2, '0') + time.Second.ToString().PadLeft(2, '0');
             string filename = Dir + "\\" + now + "Capture." + ext;
 
             if (IsScan) filename = ScanDir + "\\" + now + "Scan." + ext;
@@ -2252,10 +2256,11 @@ namespace EvreNo.ViewModel
                 {
                     _audioDevices = audioAry;
                     NotifyPropertyChanged("AudioDevices");
-                        // After any change in count, the first audio device is selected.
+                        // After any change in count, the first audio device, if any, is selected.
                         _videoElement.Dispatcher.BeginInvoke(new Action(() =>
                             {
-                                _videoElement.AudioCaptureDevice = _audioDevices[0];
+                                if (_audioDevices.Length > 0)
+                                    _videoElement.AudioCaptureDevice = _audioDevices[0];
                                 NotifyPropertyChanged("AudioCaptureDevice");
                                 NotifyPropertyChanged("AudioCaptureDeviceID");
                             }));
