@@ -30,6 +30,7 @@ namespace EvreNo.Helpers
                 imageStreamSource.Close();
                 System.Windows.Controls.Image myImage = new System.Windows.Controls.Image();
                 myImage.Source = AppLib.ConvertGDI_To_WPF(wBmp);
+                wBmp.Dispose();
 
                 return myImage;
             }

@@ -199,7 +199,8 @@ namespace EvreNo.View {
                     return;
             }
             encoder.Frames.Add(BitmapFrame.Create(result));
-            string date = System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString().PadLeft(2, '0') + System.DateTime.Now.Day.ToString().PadLeft(2, '0') + System.DateTime.Now.Hour.ToString().PadLeft(2, '0') + System.DateTime.Now.Minute.ToString().PadLeft(2, '0') + System.DateTime.Now.Second.ToString().PadLeft(2, '0');
+            System.DateTime now = System.DateTime.Now;
+            string date = now.Year.ToString() + now.Month.ToString().PadLeft(2, '0') + now.Day.ToString().PadLeft(2, '0') + now.Hour.ToString().PadLeft(2, '0') + now.Minute.ToString().PadLeft(2, '0') + now.Second.ToString().PadLeft(2, '0');
             var file = new Model.EvreNo().Dir + "\\" + date + "Visualizer." + extension;
             FileStream stream1 = new FileStream(file, FileMode.Create);
             encoder.Save(stream1);
@@ -332,7 +333,7 @@ namespace EvreNo.View {
         }
 
         private void ShowError(string message) {
-            System.Windows.MessageBox.Show("Privizo Intuition", message, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
+            System.Windows.MessageBox.Show(message, "Privizo Intuition", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
         }
         // open the clicked hyperlink
         private void Hyperlink_RequestNavigate(object sender, System.Windows.Navigation.RequestNavigateEventArgs e) {

@@ -297,9 +297,10 @@ namespace EvreNo.ViewModel
         }
         private void DoSave()
         {
-            // Year, month, day, hour, minute and second are joined without separators or zero
-            // padding. DateTime.Now is read separately for each part.
-            string dateTimeCode = System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString() + System.DateTime.Now.Day.ToString() + System.DateTime.Now.Hour.ToString() + System.DateTime.Now.Minute.ToString() + System.DateTime.Now.Second.ToString();
+            // Year, month, day, hour, minute and second of one reading of the clock are joined
+            // without separators, each part after the year zero-padded to two digits.
+            System.DateTime now = System.DateTime.Now;
+            string dateTimeCode = now.Year.ToString() + now.Month.ToString().PadLeft(2, '0') + now.Day.ToString().PadLeft(2, '0') + now.Hour.ToString().PadLeft(2, '0') + now.Minute.ToString().PadLeft(2, '0') + now.Second.ToString().PadLeft(2, '0');
             _saveFileName = VideoDir + "\\Privizo Intuition_" + dateTimeCode + ".wmv";
             // The source is always temp.avi in VideoDir; the copy gets a .wmv name built from the
             // time code.
