@@ -39,7 +39,7 @@ namespace EvreNo.Helpers
             }
             catch (Win32Exception)
             {
-                return false;
+                throw;
             }
         }
 
