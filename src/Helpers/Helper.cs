@@ -74,11 +74,11 @@ namespace EvreNo.Helpers
                         Version newVersion = new Version(iVersion/100 + 1, iVersion %100);
 
                         System.Console.WriteLine(currentVersion + " - " + newVersion);
-                        int rtn = newVersion.CompareTo(assembly.GetName().Version);
+                        int rtn = newVersion.CompareTo(assemblyName.Version);
                         if (rtn == 1)
                         {
                             //prompt user it means upgrading!
-                            if (MessageBox.Show("You are currently running version " + assemblyName.Version + " a new version exists (version " + new Version(iVersion/100 + 1, iVersion %100)?.ToString() + ".) Do you wish to update?", "PRIVIZO Intuition", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                            if (MessageBox.Show("You are currently running version " + assemblyName.Version + " a new version exists (version " + newVersion + ".) Do you wish to update?", "PRIVIZO Intuition", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                             {
                                 WindowsPrincipal wp = new WindowsPrincipal(WindowsIdentity.GetCurrent());
                                 bool IsAdmin = wp.IsInRole(WindowsBuiltInRole.Administrator);
