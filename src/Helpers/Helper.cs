@@ -61,7 +61,7 @@ namespace EvreNo.Helpers
 
                 String s;
                 using (wc)
-                    s = (String)wc.DownloadString(url);
+                    s = wc.DownloadString(url);
                 if (s != null)
                 {
                     if (s.Contains("update.vendor.example"))
@@ -120,7 +120,7 @@ namespace EvreNo.Helpers
 
                 String s;
                 using (wc)
-                    s = (String)wc.DownloadString(url);
+                    s = wc.DownloadString(url);
                 if (s != null)
                 {
 
@@ -205,7 +205,7 @@ namespace EvreNo.Helpers
                 mon.BindToStorage(null, null, ref bagId, out bagObj);
                 bag = (IPropertyBag)bagObj;
 
-                object id = (object)0;
+                object id = 0;
                 int hr = bag.Read("WaveInId",out id, null);
                 if (hr != 0) Marshal.ThrowExceptionForHR(hr);
                 return (int)id;

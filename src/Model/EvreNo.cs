@@ -384,7 +384,7 @@ namespace EvreNo.Model
 
                 foreach (VidDevice vd in _VideoInputDevices)
                 {
-                    if (vd.DispName.ToLower().Contains(("privizo")))
+                    if (vd.DispName.ToLower().Contains("privizo"))
                     {
                         PRIVIZODetected = true;
                         break;
@@ -394,7 +394,7 @@ namespace EvreNo.Model
                 if (PRIVIZODetected && string.IsNullOrEmpty(Properties.Settings.Default.SelectedCam))
                 {
                     //Need to move the PRIVIZO to the top as the default camera
-                    int index = _VideoInputDevices.FindIndex(x => x.DispName.ToLower().Contains(("privizo")));
+                    int index = _VideoInputDevices.FindIndex(x => x.DispName.ToLower().Contains("privizo"));
                     VidDevice tmpValue = _VideoInputDevices[index];
                     _VideoInputDevices[index] = _VideoInputDevices[0];
                     _VideoInputDevices[0] = tmpValue;
@@ -463,7 +463,7 @@ namespace EvreNo.Model
         }
         static DsDevice[] GetDevices(Guid filterCategory)
         {
-            return DsDevice.GetDevicesOfCat(filterCategory).Select(d => d).ToArray();          
+            return DsDevice.GetDevicesOfCat(filterCategory);
         }
 
         public class VidDevice : DsDevice

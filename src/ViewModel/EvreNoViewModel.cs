@@ -845,8 +845,8 @@ namespace EvreNo.ViewModel
                         // other shape makes the conversion throw.
                         string[] resAry = _evreNo.ScanResolution.Replace("Default - ", "").Split('x');
                         _videoElement.BeginInit();
-                        _videoElement.DesiredPixelWidth = System.Convert.ToInt32(resAry[0].ToString());
-                        _videoElement.DesiredPixelHeight = System.Convert.ToInt32(resAry[1].ToString());
+                        _videoElement.DesiredPixelWidth = System.Convert.ToInt32(resAry[0]);
+                        _videoElement.DesiredPixelHeight = System.Convert.ToInt32(resAry[1]);
                         _videoElement.EndInit();
                         DsDevice device = _videoElement.VideoCaptureDevice;
                         _videoElement.VideoCaptureDevice = null;
@@ -1365,8 +1365,8 @@ namespace EvreNo.ViewModel
                 {
                     string[] resAry = _evreNo.ScanResolution.Replace("Default - ", "").Split('x');
                     _videoElement.BeginInit();
-                    _videoElement.DesiredPixelWidth = System.Convert.ToInt32(resAry[0].ToString());
-                    _videoElement.DesiredPixelHeight = System.Convert.ToInt32(resAry[1].ToString());
+                    _videoElement.DesiredPixelWidth = System.Convert.ToInt32(resAry[0]);
+                    _videoElement.DesiredPixelHeight = System.Convert.ToInt32(resAry[1]);
                     _videoElement.EndInit();
                     DsDevice device = _videoElement.VideoCaptureDevice;
                     _videoElement.VideoCaptureDevice = null;
@@ -1637,7 +1637,7 @@ namespace EvreNo.ViewModel
                         // 1073741824 is 1024^3 and 1048576 is 1024^2. For 1610612736 bytes this
                         // gives 0 TB, 1 GB and 512 MB. The text below then shows "1 GB", because
                         // the smaller unit is dropped once a larger one is non-zero.
-                        long Len_TB = (long)(len / 1099511627776);
+                        long Len_TB = len / 1099511627776;
                         long Len_GB = (len - Len_TB * 1024 * 1024 * 1024 * 1024) / 1073741824;
                         long Len_MB = (len - Len_TB * 1024 * 1024 * 1024 * 1024 - Len_GB * 1024 * 1024 * 1024) / 1048576;
 
