@@ -80,9 +80,6 @@ namespace EvreNo.Helpers
                             //prompt user it means upgrading!
                             if (MessageBox.Show("You are currently running version " + assemblyName.Version + " a new version exists (version " + newVersion + ".) Do you wish to update?", "PRIVIZO Intuition", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                             {
-                                WindowsPrincipal wp = new WindowsPrincipal(WindowsIdentity.GetCurrent());
-                                bool IsAdmin = wp.IsInRole(WindowsBuiltInRole.Administrator);
-
                                 if (RunElevated("Privizo Updater.exe"))
                                 {
                                     System.Windows.Forms.Application.Exit();

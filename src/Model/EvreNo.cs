@@ -416,8 +416,7 @@ namespace EvreNo.Model
                     
                 }
 
-                VidDevice[] cams = _VideoInputDevices.ToArray();
-                return cams;
+                return _VideoInputDevices.ToArray();
             }
         }
 

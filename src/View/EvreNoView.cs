@@ -381,7 +381,7 @@ namespace EvreNo.View {
             if (e.NewValue == 0)
                 Properties.Settings.Default.IsMuted = true;
             else
-                Properties.Settings.Default.IsMuted = false; ;
+                Properties.Settings.Default.IsMuted = false;
             Settings.Default.Save();
             Properties.Settings.Default.Reload();
         }

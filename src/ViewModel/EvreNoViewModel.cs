@@ -706,9 +706,7 @@ namespace EvreNo.ViewModel
                     Log.Write("Checking " + VideoDir + "\\temp.avi");
                     if (File.Exists(VideoDir + "\\temp.avi"))
                     {
-                        System.IO.FileInfo file = new System.IO.FileInfo(VideoDir + "\\temp.avi");
-                        long len = file.Length;
-                        file = null;
+                        long len = new System.IO.FileInfo(VideoDir + "\\temp.avi").Length;
                         // A zero-length file exists right after Record truncates it, before any
                         // data is written.
                         if (len > 0)
@@ -943,8 +941,6 @@ namespace EvreNo.ViewModel
             set
             {
                 _isSecurity = value;
-
-                MainWindow hw = (MainWindow) WindowHelper.RegisteredWindow;
 
                 if (IsSecurity)
                 {
@@ -1630,9 +1626,7 @@ namespace EvreNo.ViewModel
 
                     try
                     {
-                        System.IO.FileInfo file = new System.IO.FileInfo(VideoDir + "\\temp.avi");
-                        long len = file.Length;
-                        file = null;
+                        long len = new System.IO.FileInfo(VideoDir + "\\temp.avi").Length;
                         // The byte count is split by powers of 1024: 1099511627776 is 1024^4,
                         // 1073741824 is 1024^3 and 1048576 is 1024^2. For 1610612736 bytes this
                         // gives 0 TB, 1 GB and 512 MB. The text below then shows "1 GB", because
@@ -2151,7 +2145,7 @@ namespace EvreNo.ViewModel
                 // commands start directly, with the shell off.
                 if (app.StartCmd.ToLower().StartsWith("http://") || app.StartCmd.ToLower().StartsWith("https://"))
                 {
-                    Process p = Process.Start(app.StartCmd);
+                    Process.Start(app.StartCmd);
                 }
                 else
                 {
@@ -2161,7 +2155,7 @@ namespace EvreNo.ViewModel
                     startInfo.CreateNoWindow = false;
                     startInfo.RedirectStandardOutput = false;
                     startInfo.RedirectStandardError = false;
-                    Process p = Process.Start(startInfo);                    
+                    Process.Start(startInfo);                    
                 }
                 // After launching, capture switches to the last enumerated camera. An empty list
                 // throws here and ends in the catch.
