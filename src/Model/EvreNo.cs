@@ -355,7 +355,7 @@ namespace EvreNo.Model
             }
             set
             {
-                _ScanStillType = value;
+                _ScanResolution = value;
                 Properties.Settings.Default.ScanResolution = value;
                 Properties.Settings.Default.Save();
                 Properties.Settings.Default.Reload();
@@ -437,8 +437,8 @@ namespace EvreNo.Model
 
                     }
                 }
-                DsDevice NoVid = new DsDevice(null);
-                LAud.Add(NoVid);
+                DsDevice NoAudio = new DsDevice(null);
+                LAud.Add(NoAudio);
                 _AudioInputDevices = LAud.ToArray();
                 return _AudioInputDevices;
             }

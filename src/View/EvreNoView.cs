@@ -202,9 +202,9 @@ namespace EvreNo.View {
             System.DateTime now = System.DateTime.Now;
             string date = now.Year.ToString() + now.Month.ToString().PadLeft(2, '0') + now.Day.ToString().PadLeft(2, '0') + now.Hour.ToString().PadLeft(2, '0') + now.Minute.ToString().PadLeft(2, '0') + now.Second.ToString().PadLeft(2, '0');
             var file = new Model.EvreNo().Dir + "\\" + date + "Visualizer." + extension;
-            FileStream stream1 = new FileStream(file, FileMode.Create);
-            encoder.Save(stream1);
-            stream1.Close();
+            FileStream fileStream = new FileStream(file, FileMode.Create);
+            encoder.Save(fileStream);
+            fileStream.Close();
 
         }
         
@@ -253,8 +253,8 @@ namespace EvreNo.View {
             this.ChangeColor(true);
         }
         
-        private void ChangeColor(bool isBlack) {
-            System.Windows.Media.Color previousValue = (isBlack ? this.drawingCanvas.ObjectBackColor : this.drawingCanvas.ObjectColor);
+        private void ChangeColor(bool isBackColor) {
+            System.Windows.Media.Color previousValue = (isBackColor ? this.drawingCanvas.ObjectBackColor : this.drawingCanvas.ObjectColor);
             var dialog = new System.Windows.Forms.ColorDialog();
             System.Drawing.Color previousColor = System.Drawing.Color.FromArgb(previousValue.A, previousValue.R, previousValue.G, previousValue.B);
             dialog.AllowFullOpen = true;
@@ -266,7 +266,7 @@ namespace EvreNo.View {
                         : previousColor);
             System.Windows.Media.Color newValue = System.Windows.Media.Color.FromArgb(
                         newColor.A, newColor.R, newColor.G, newColor.B);
-            if (isBlack) {
+            if (isBackColor) {
                 this.drawingCanvas.ObjectBackColor = newValue;
                 Properties.Settings.Default.BackgroundColor = newValue;
                 Properties.Settings.Default.Save();

@@ -103,7 +103,7 @@ namespace EvreNo.ViewModel
         static MVVM.RelayCommand _checkCamsCommand;
         static MVVM.RelayCommand _checkUpdateCommand;
 
-        #region Cons
+        #region Constructor
 
         
         /// <summary>
@@ -1635,17 +1635,17 @@ namespace EvreNo.ViewModel
                         long Len_GB = (len - Len_TB * 1024 * 1024 * 1024 * 1024) / 1073741824;
                         long Len_MB = (len - Len_TB * 1024 * 1024 * 1024 * 1024 - Len_GB * 1024 * 1024 * 1024) / 1048576;
 
-                        String _newRecordingSize = "";
+                        String newRecordingSize = "";
 
-                        if (Len_TB > 0) _newRecordingSize = Len_TB.ToString() + " TB " + Len_GB.ToString() + " GB";
-                        else if (Len_GB > 0) _newRecordingSize = Len_GB.ToString() + " GB";
-                        else _newRecordingSize = Len_MB.ToString() + " MB";
+                        if (Len_TB > 0) newRecordingSize = Len_TB.ToString() + " TB " + Len_GB.ToString() + " GB";
+                        else if (Len_GB > 0) newRecordingSize = Len_GB.ToString() + " GB";
+                        else newRecordingSize = Len_MB.ToString() + " MB";
 
                         // The size is assigned only when it changes, so the binding is not
                         // notified on every tick while the size stays within the same unit step.
-                        if (_newRecordingSize != _recordingSize)
+                        if (newRecordingSize != _recordingSize)
                         {
-                            RecordingSize = _newRecordingSize;
+                            RecordingSize = newRecordingSize;
                         }
                     }
                     catch
@@ -1716,17 +1716,17 @@ namespace EvreNo.ViewModel
                     if (DateTime.Now > _lastFrametime.AddSeconds(1))
                     {
                         _lastFrametime = DateTime.Now;
-                        bool rtn = false;
-                        // Invoke is synchronous, so rtn is set before it is tested. The still
+                        bool moved = false;
+                        // Invoke is synchronous, so moved is set before it is tested. The still
                         // itself is taken on the UI thread because SnapShot renders the video
                         // element.
                         Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal,
                         new ThreadStart(delegate
                         {
-                            rtn = Helpers.Imaging.ProcessImage(frame);
+                            moved = Helpers.Imaging.ProcessImage(frame);
                         }));
 
-                        if (rtn) Application.Current.Dispatcher.Invoke(new Action(() =>
+                        if (moved) Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
                             SnapShot();
                         }));
@@ -2218,12 +2218,12 @@ namespace EvreNo.ViewModel
                 _watchUSB.Stop();                
 
                 int count = _videoDevices.GetLength(0);
-                Model.EvreNo.VidDevice[] newArry = _evreNo.VideoInputDevices;
+                Model.EvreNo.VidDevice[] newVideoDevices = _evreNo.VideoInputDevices;
                 // Only a change in the number of devices is detected. Swapping one camera for
                 // another leaves the list as it is.
-                if (count != newArry.GetLength(0))
+                if (count != newVideoDevices.GetLength(0))
                 {
-                    _videoDevices = newArry;
+                    _videoDevices = newVideoDevices;
                     // This handler runs on a WMI thread, so device changes go through the
                     // element's dispatcher. The device is cleared first, then the first camera is
                     // selected in a second queued call.
@@ -2245,10 +2245,10 @@ namespace EvreNo.ViewModel
 
                 
                 count = _audioDevices.GetLength(0);
-                DsDevice[] audioAry = _evreNo.AudioInputDevices;
-                if (count != audioAry.GetLength(0))
+                DsDevice[] newAudioDevices = _evreNo.AudioInputDevices;
+                if (count != newAudioDevices.GetLength(0))
                 {
-                    _audioDevices = audioAry;
+                    _audioDevices = newAudioDevices;
                     NotifyPropertyChanged("AudioDevices");
                         // After any change in count, the first audio device, if any, is selected.
                         _videoElement.Dispatcher.BeginInvoke(new Action(() =>

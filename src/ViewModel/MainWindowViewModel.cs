@@ -134,9 +134,9 @@ namespace EvreNo.ViewModel
                 NotifyPropertyChanged("ShowChrome");
                 NotifyPropertyChanged("ChromeMargin");
 
-                EvreNoViewModel wc = (EvreNoViewModel)_ViewModels[0];
+                EvreNoViewModel page = (EvreNoViewModel)_ViewModels[0];
 
-                wc.ShowChrome = !_hideChrome;
+                page.ShowChrome = !_hideChrome;
             }
         }
 
@@ -215,17 +215,17 @@ namespace EvreNo.ViewModel
             Properties.Settings.Default.SelectedMicrophone = ((EvreNoViewModel)_ViewModels[0]).AudioCaptureDevice.Name.ToLower();
             Properties.Settings.Default.Save();
             Properties.Settings.Default.Reload();
-            foreach(ViewModelBase wm in _ViewModels)
+            foreach(ViewModelBase viewModel in _ViewModels)
             {
-                wm.Dispose();
+                viewModel.Dispose();
             }
             if (Win != null) Win.Close();
         }
 
         private void KeyPress()
         {
-            EvreNoViewModel wc = (EvreNoViewModel)_ViewModels[0];
-            wc.KeyPress();
+            EvreNoViewModel page = (EvreNoViewModel)_ViewModels[0];
+            page.KeyPress();
         }
         #endregion
 

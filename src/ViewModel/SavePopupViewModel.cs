@@ -322,8 +322,8 @@ namespace EvreNo.ViewModel
                 Status = "Uploading... This may take some time, be patient!";
                 YouTube yt = new YouTube(_evreNo.DeveloperKey);
                 // The command parameter must be the PasswordBox that holds the account password.
-                System.Windows.Controls.PasswordBox pwb = parameter as System.Windows.Controls.PasswordBox;
-                string result = yt.CheckandUpload(VideoName, Description, KeyWords, UserName, pwb.Password, Private, _saveFileName);
+                System.Windows.Controls.PasswordBox passwordBox = parameter as System.Windows.Controls.PasswordBox;
+                string result = yt.CheckandUpload(VideoName, Description, KeyWords, UserName, passwordBox.Password, Private, _saveFileName);
 
                 // The text returned by CheckandUpload is shown unchanged, whether it reports
                 // success or failure.
@@ -335,11 +335,11 @@ namespace EvreNo.ViewModel
         }
         private void showMessageBox(string title, string text)
         {
-            Gat.Controls.MessageBoxView myMesagebox = new Gat.Controls.MessageBoxView();
-            Gat.Controls.MessageBoxViewModel resource = (Gat.Controls.MessageBoxViewModel)myMesagebox.FindResource("ViewModel");
-            myMesagebox.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
-            myMesagebox.VerticalAlignment = System.Windows.VerticalAlignment.Center;
-            resource.Show(text, title, Gat.Controls.MessageBoxButton.OK, Gat.Controls.MessageBoxImage.Information);
+            Gat.Controls.MessageBoxView mbox = new Gat.Controls.MessageBoxView();
+            Gat.Controls.MessageBoxViewModel vm = (Gat.Controls.MessageBoxViewModel)mbox.FindResource("ViewModel");
+            mbox.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
+            mbox.VerticalAlignment = System.Windows.VerticalAlignment.Center;
+            vm.Show(text, title, Gat.Controls.MessageBoxButton.OK, Gat.Controls.MessageBoxImage.Information);
         }
 
         private void CloseScreen(Window Win)
