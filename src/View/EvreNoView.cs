@@ -219,7 +219,7 @@ namespace EvreNo.View {
 
         #region Button Events
         private void ToolButton_PreviewMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e) {
-            this.drawingCanvas.Tool = ((DrawToolsLib.ToolType)(Enum.Parse(typeof(DrawToolsLib.ToolType), ((System.Windows.Controls.Primitives.ButtonBase)(sender)).Tag.ToString())));
+            this.drawingCanvas.Tool = (DrawToolsLib.ToolType)Enum.Parse(typeof(DrawToolsLib.ToolType), ((System.Windows.Controls.Primitives.ButtonBase)sender).Tag.ToString());
             e.Handled = true;
         }
         
@@ -296,13 +296,13 @@ namespace EvreNo.View {
          private void InitializePropertiesControls() {
             this.CBFilled.IsChecked = Properties.Settings.Default.IsFilled;
             int lwSlider = (int)(this.drawingCanvas.LineWidth + 0.5);
-            if ((lwSlider < 1)) {
+            if (lwSlider < 1) {
                 lwSlider = 1;
             }
-            if ((lwSlider > 10)) {
+            if (lwSlider > 10) {
                 lwSlider = 10;
             }
-            this.sliderPropertiesLineWidth.Value = (lwSlider - 1);
+            this.sliderPropertiesLineWidth.Value = lwSlider - 1;
             this.buttonPropertiesFont.Click += new System.Windows.RoutedEventHandler(this.PropertiesFont_Click);
             this.buttonPropertiesColor.Click += new System.Windows.RoutedEventHandler(this.PropertiesColor_Click);
             this.buttonPropertiesBackColor.Click += new System.Windows.RoutedEventHandler(this.PropertiesBackColor_Click);
@@ -349,7 +349,7 @@ namespace EvreNo.View {
             Properties.Settings.Default.Save();
             Properties.Settings.Default.Reload();
             System.Windows.Media.Color newColor = this.drawingCanvas.ObjectBackColor;
-            newColor.A = ((byte)((this.CBFilled.IsChecked.GetValueOrDefault() ? 255 : 0)));
+            newColor.A = (byte)(this.CBFilled.IsChecked.GetValueOrDefault() ? 255 : 0);
             this.drawingCanvas.ObjectBackColor = newColor;
         }
         // gives keyboard focus to the control when loaded

@@ -142,7 +142,7 @@ namespace EvreNo.ViewModel
 
         public bool ShowChrome
         {
-            get { return (!_hideChrome); }
+            get { return !_hideChrome; }
             set { HideChrome = !value; }
         }
 
